@@ -1,0 +1,5 @@
+using UnityEngine;
+using System.Net.Sockets;
+using UnityEngine.SceneManagement;
+
+public enum BluetoothMultiplayerMode : byte { None, Server, Client }
