@@ -1,0 +1,31 @@
+// Does the engine's part: makes the board, runs the frames and takes k0's moves from stdin.
+using System;
+using System.Linq;
+using UnityEngine;
+using AssemblyCSharp;
+
+class Program
+{
+	static void Main(string[] args)
+	{
+		new EBoard();
+		MonoBehaviour.Frame();
+		EAI ai = new EAI();
+		string line;
+		while((line = Console.ReadLine()) != null)
+		{
+			int[] m = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray();
+			EKorkie k = EBoard.k0.Find(x => x.r == m[0] && x.c == m[1]);
+			EKorkie.script.StartCoroutine(k.animateMovmt(m[1], m[0], m[3], m[2], false, false));
+			do MonoBehaviour.Frame(); while(!EBoard.myturn || EBoard.animating);
+			int[,] a = ai.init();
+			for(int i=0;i<8;i++)
+			{
+				string row = "";
+				for(int j=0;j<8;j++)
+					row += " .xoXO"[a[i,j]+1];
+				Console.WriteLine(row);
+			}
+		}
+	}
+}
