@@ -1,4 +1,5 @@
-// Does the engine's part: makes the board, runs the frames and takes k0's moves from stdin.
+// Does the engine's part: makes the board, runs the frames and takes k0's moves from stdin;
+// `send NAME PHONE SCORE` runs the score scene instead.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -8,6 +9,19 @@ class Program
 {
 	static void Main(string[] args)
 	{
+		if(args.Length == 4 && args[0] == "send")
+		{
+			new Dreamlo(8642);
+			PlayerPrefs.SetString("HDName", args[1]);
+			PlayerPrefs.SetString("HDPhone_Number", args[2]);
+			EBoard.score = int.Parse(args[3]);
+			Sender s = new Sender();
+			foreach(var f in typeof(Sender).GetFields())
+				f.SetValue(s, new GameObject());
+			do MonoBehaviour.Frame(); while(Application.loadedLevelName == null && !s.failed.activeSelf);
+			Console.WriteLine(s.failed.activeSelf ? "Sending failed" : Application.loadedLevelName);
+			return;
+		}
 		new EBoard();
 		MonoBehaviour.Frame();
 		EAI ai = new EAI();

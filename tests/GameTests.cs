@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -69,5 +70,25 @@ public class GameTests
 		b.SendMessage("OnSerializeNetworkView", s, new NetworkMessageInfo());
 		Assert.Equal(a.board, b.board);
 		Assert.Equal((true, false, true, false), (b.eating, b.myturn, b.play_again, b.quit));
+	}
+
+	[Fact]
+	public void ScoreUploadFailsThenReachesTheLeaderboard()
+	{
+		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:8643");
+		PlayerPrefs.SetString("HDName", "Ann Lee");
+		PlayerPrefs.SetString("HDPhone_Number", "555");
+		EBoard.score = 7;
+		Application.loadedLevelName = null;
+		Sender s = new Sender();
+		foreach(var f in typeof(Sender).GetFields())
+			f.SetValue(s, new GameObject());
+		MonoBehaviour.Frame();
+		Assert.Equal((true, true, true, false, false), (s.failed.activeSelf, s.sendButton.activeSelf, s.back.activeSelf, s.sending.activeSelf, s.anim.activeSelf));
+		Dreamlo d = new Dreamlo(8643);
+		s.upload();
+		MonoBehaviour.Frame();
+		Assert.Equal("7", d.scores["Ann Lee555"]);
+		Assert.Equal("Main Menu", Application.loadedLevelName);
 	}
 }
