@@ -52,10 +52,10 @@ public class Sender : MonoBehaviour {
 	public String escapeUrl(String str){
 		String answer = String.Empty;
 		for (int i = 0; i < str.Length; i++) {
-			if(str[i] != ' ')
+			if(str[i] != ' ' && "/?#%".IndexOf(str[i]) < 0)
 				answer += str[i];
 			else
-				answer += "%20";
+				answer += "%" + ((int)str[i]).ToString("X2");
 		}
 		return answer;
 	}

@@ -14,6 +14,9 @@ public class GameTests
 		for(int i=0;i<k0.Length;i+=2) EBoard.k0.Add(new EKorkie(k0[i], k0[i+1]));
 		for(int i=0;i<k1.Length;i+=2) EBoard.k1.Add(new EKorkie(k1[i], k1[i+1]));
 		EBoard.k1[0].king = king;
+		// Eaten pieces that kept their squares.
+		EBoard.k0.Add(new EKorkie(k0[0], k0[1]) { eaten = true });
+		EBoard.k1.Add(new EKorkie(k1[0], k1[1]) { eaten = true });
 		EBoard.myturn = false;
 		for(int n=0;n<9 && !EBoard.myturn;n++) MonoBehaviour.Frame();
 		Assert.True(EBoard.myturn);

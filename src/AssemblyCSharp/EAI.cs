@@ -82,7 +82,7 @@ namespace AssemblyCSharp{
 						{
 							foreach(EKorkie k in EBoard.k1)
 							{
-								if(k.r==i && k.c==j)
+								if(k.r==i && k.c==j && !k.eaten)
 								{
 									pk = k;
 								}
@@ -107,7 +107,7 @@ namespace AssemblyCSharp{
 							b--;
 							foreach(EKorkie k in EBoard.k0)
 							{
-								if(k.r==i && k.c==j)
+								if(k.r==i && k.c==j && !k.eaten)
 								{
 									ak[b]=k;
 								}
@@ -143,8 +143,8 @@ namespace AssemblyCSharp{
 						ENode.choice[i,2*j+1] = 0;
 					}
 					else{
-						ENode.choice[i,2*j] = -1;
-						ENode.choice[i,2*j+1] = 0;
+						ENode.choice[i,2*j] = 0;
+						ENode.choice[i,2*j+1] = -1;
 						a[i,2*j]=0;
 						a[i,2*j+1]=-1;
 					}
