@@ -43,7 +43,7 @@ namespace AssemblyCSharp{
 							{
 								foreach(EKorkie k in EBoard.k1)
 								{
-									if((k.r==i && k.c==j && !k.eaten))
+									if(k.r==i && k.c==j && !k.eaten)
 									{
 										pk = k;
 									}
