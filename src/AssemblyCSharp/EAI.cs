@@ -17,8 +17,7 @@ namespace AssemblyCSharp{
 		{
 			ENode b = new ENode();
 			b.board = init();
-			int[,] a = b.decide();
-			implement(a);
+			implement(b.decide());
 		}
 		
 		
