@@ -31,7 +31,7 @@ public class EKorkie {
 	/// Each jump takes the captured piece next to this one, as ak's order may be reversed; an
 	/// eaten piece leaves the board.
 	/// </summary>
-	public IEnumerator animateEating(EKorkie[] ak, bool s)
+	public IEnumerator animateEating(EKorkie[] ak, bool kingify)
 	{
 		foreach(EKorkie x in ak)
 		{
@@ -42,7 +42,7 @@ public class EKorkie {
 			k.eaten = true;
 			k.r = k.c = -1;
 		}
-		king |= s;
+		king |= kingify;
 		EBoard.myturn = true;
 		EBoard.animating = false;
 	}

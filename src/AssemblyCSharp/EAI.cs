@@ -66,7 +66,7 @@ namespace AssemblyCSharp{
 			{
 				EKorkie pk = null;
 				int b = 0;
-				bool s = false;
+				bool kingify = false;
 				for(int i=0;i<8;i++)
 				{
 					for(int j=0;j<8;j++)
@@ -89,7 +89,7 @@ namespace AssemblyCSharp{
 						}
 						else if(board[i,j]!=a[i,j] && board[i,j]==0 && a[i,j]==4)
 						{
-							s=true;
+							kingify=true;
 						}
 						
 					}
@@ -117,8 +117,8 @@ namespace AssemblyCSharp{
 				
 				
 				EBoard.animating = true;
-				if(pk.king){ s=false;}
-				EKorkie.script.StartCoroutine(pk.animateEating(ak, s));
+				if(pk.king){ kingify=false;}
+				EKorkie.script.StartCoroutine(pk.animateEating(ak, kingify));
 			}
 		}
 		
